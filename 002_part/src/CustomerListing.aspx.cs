@@ -1,0 +1,58 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Linq.Expressions;
+using Northwind.Data.DTO;
+using Northwind.Business;
+
+public partial class CustomerListing : System.Web.UI.Page
+{
+    /// <summary>
+    /// Starts false on each request, so the first data row links to page 2, the second to page 1,
+    /// and so on.
+    /// </summary>
+    private bool flag;
+
+    /// <summary>
+    /// This buttons send the user to the details page to create a new customer instead 
+    /// of them updating an existing one
+    /// </summary>
+    protected void btnNewCust_Click(object sender, EventArgs e)
+    {
+        // The id 0 tells the details page to create rather than edit.
+        Response.Redirect("CustomerDetails2.aspx?custid=0");
+    }
+
+    protected void CustomersDS_ObjectCreating(object sender, ObjectDataSourceEventArgs e)
+    {
+        CustomerBO c = new CustomerBO(Util.CreateFactoryInstance());
+        e.ObjectInstance = c;
+    }
+
+    /// <summary>
+    /// Wire up each line item to a different details page (alternating)
+    /// </summary>
+    protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e)
+    {
+        if (e.Row.RowType == DataControlRowType.DataRow)
+        {
+            HyperLink hyperlink = e.Row.FindControl("lnkDetails") as HyperLink;
+            Customer customer = e.Row.DataItem as Customer;
+
+            if (hyperlink != null && customer != null)
+            {
+                hyperlink.NavigateUrl = string.Format("CustomerDetails{0}.aspx?custid={1}",
+                    flag ? 1 : 2,
+                    customer.CustomerID);
+                // Toggled only for rows that got a link, so skipped rows do not break the
+                // alternation.
+                flag = !flag;
+            }
+        }
+    }
+}
