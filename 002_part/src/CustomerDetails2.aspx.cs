@@ -155,7 +155,7 @@ public partial class CustomerDetails2 : System.Web.UI.Page
 
             //  Treat the inserted record like it is an edit and not a new record.
             //  The user will now have a "Primary Key" associated with the record.
-            Response.Redirect("CustomerDetails.aspx?custid=" + CustomerId);
+            Response.Redirect("CustomerDetails2.aspx?custid=" + CustomerId);
         }
     }
 

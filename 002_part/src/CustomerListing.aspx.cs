@@ -10,7 +10,7 @@ using System.Linq.Expressions;
 using Northwind.Data.DTO;
 using Northwind.Business;
 
-public partial class CustomerListing : System.Web.UI.Page
+public partial class CustomerListing : BasePage
 {
     /// <summary>
     /// Starts false on each request, so the first data row links to page 2, the second to page 1,
