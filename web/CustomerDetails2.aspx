@@ -8,21 +8,21 @@
     <asp:FormView ID="fvCust" runat="server" OnModeChanging="fvCust_ModeChanging"
         OnItemUpdating="fvCust_ItemUpdating" OnItemInserting="fvCust_ItemInserting">
         <ItemTemplate>
-            CustomerID: <%# Eval("CustomerID") %><br />
-            CompanyName: <%# Eval("CompanyName") %><br />
-            ContactName: <%# Eval("ContactName") %><br />
-            ContactTitle: <%# Eval("ContactTitle") %><br />
-            Address: <%# Eval("Address") %><br />
-            City: <%# Eval("City") %><br />
-            Region: <%# Eval("Region") %><br />
-            PostalCode: <%# Eval("PostalCode") %><br />
-            Country: <%# Eval("Country") %><br />
-            Phone: <%# Eval("Phone") %><br />
-            Fax: <%# Eval("Fax") %>
+            CustomerID: <%# HttpUtility.HtmlEncode(Eval("CustomerID")) %><br />
+            CompanyName: <%# HttpUtility.HtmlEncode(Eval("CompanyName")) %><br />
+            ContactName: <%# HttpUtility.HtmlEncode(Eval("ContactName")) %><br />
+            ContactTitle: <%# HttpUtility.HtmlEncode(Eval("ContactTitle")) %><br />
+            Address: <%# HttpUtility.HtmlEncode(Eval("Address")) %><br />
+            City: <%# HttpUtility.HtmlEncode(Eval("City")) %><br />
+            Region: <%# HttpUtility.HtmlEncode(Eval("Region")) %><br />
+            PostalCode: <%# HttpUtility.HtmlEncode(Eval("PostalCode")) %><br />
+            Country: <%# HttpUtility.HtmlEncode(Eval("Country")) %><br />
+            Phone: <%# HttpUtility.HtmlEncode(Eval("Phone")) %><br />
+            Fax: <%# HttpUtility.HtmlEncode(Eval("Fax")) %>
             <br /><asp:Button ID="EditButton" runat="server" CommandName="Edit" Text="Edit" />
         </ItemTemplate>
         <EditItemTemplate>
-            CustomerID: <asp:TextBox ID="CustomerID" runat="server" Text='<%# Bind("CustomerID") %>' />
+            CustomerID: <asp:TextBox ID="CustomerID" runat="server" ReadOnly="true" Text='<%# Bind("CustomerID") %>' />
             <br />CompanyName: <asp:TextBox ID="CompanyName" runat="server" Text='<%# Bind("CompanyName") %>' />
             <br />ContactName: <asp:TextBox ID="ContactName" runat="server" Text='<%# Bind("ContactName") %>' />
             <br />ContactTitle: <asp:TextBox ID="ContactTitle" runat="server" Text='<%# Bind("ContactTitle") %>' />
