@@ -173,15 +173,16 @@ public partial class CustomerListing : BasePage, IViewCustomerListing {
                         CurrentPageIndex = 0;
                     break;
                 case "next":
-                    // Stepping onto TotalPages would go one past the last page, so the index stays
-                    // on the last page, e.g. with 3 pages index 2 stays 2.
-                    if (++newPageIndex != TotalPages)
+                    // Stepping onto TotalPages or beyond would go past the last page, so the index
+                    // stays where it is, e.g. with 3 pages index 2 stays 2, and with none 0 stays 0.
+                    if (++newPageIndex < TotalPages)
                         CurrentPageIndex = newPageIndex;
                     else
                         CurrentPageIndex = newPageIndex - 1;
                     break;
                 case "last":
-                    CurrentPageIndex = TotalPages - 1;
+                    // With no customers there are no pages, and the index stays on the first.
+                    CurrentPageIndex = Math.Max(TotalPages - 1, 0);
                     break;
             }
 

@@ -49,6 +49,21 @@ public class ListingTests : IClassFixture<Site>
     }
 
     [Fact]
+    public void WithNoCustomersNextAndLastStayOnTheFirstPage()
+    {
+        using (var site = new Site())
+        {
+            site.Execute("DELETE FROM [Order Details]; DELETE FROM Orders; DELETE FROM Customers;");
+            Page page = site.Get("CustomerListing.aspx");
+            Assert.Equal("0", page.Label("lblTotalPages"));
+            foreach (string arrow in new[] { "imgN", "imgL" })
+            {
+                Assert.Equal("1", site.Post(page, arrow + ".x", "1", arrow + ".y", "1").Label("lblPageIndex"));
+            }
+        }
+    }
+
+    [Fact]
     public void AHeaderSortsAndTheSameHeaderAgainReverses()
     {
         Page page = Sort(_site.Get("CustomerListing.aspx"), "Country");

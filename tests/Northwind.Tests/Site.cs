@@ -54,6 +54,9 @@ public sealed class Site : IDisposable
 
     public Page Get(string path) => Send(path, null);
 
+    public void Execute(string sql) =>
+        Process.Start("sqlite3", "\"" + Path.Combine(_root, "App_Data", "northwind.db") + "\" \"" + sql + "\"").WaitForExit();
+
     /// <summary>
     /// Posts the page's form back as a browser does, with these fields (name, value, ...) set.
     /// </summary>
