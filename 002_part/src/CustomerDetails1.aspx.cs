@@ -26,21 +26,23 @@ public partial class CustomerDetails1 : System.Web.UI.Page
         NorthwindContext context = Northwind.Data.ContextFactory.CreateDataContext();
 
         // load the top five orders 
-        var result = (from o in context.Orders
-                      where o.CustomerID == CustomerId
+        var result = from o in (from o in context.Orders
+                                where o.CustomerID == CustomerId
+                                orderby o.OrderDate descending
+                                select o).Take(5)
                       join od in context.OrderDetails on o.OrderID equals od.OrderID
                       orderby o.OrderDate descending
                       select new
                       {
-                          // The join yields one row per order line, so an order appears once per
-                          // product and counts toward the five-row limit each time.
+                          // The join yields one row per order line, so each of the five orders
+                          // appears once per product.
                           o.OrderID,
                           OrderItems = o.OrderDetails.Count,
                           AmountSpent = o.OrderDetails.Sum(ord => ord.UnitPrice * ord.Quantity),
                           ProductId = od.ProductID,
                           o.ShipCity,
                           o.ShipCountry
-                      }).Take(5);
+                      };
 
         // The query is not run until DataBind enumerates it.
         gvOrders.DataSource = result;

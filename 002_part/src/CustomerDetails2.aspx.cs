@@ -77,12 +77,13 @@ public partial class CustomerDetails2 : System.Web.UI.Page
         var context = Northwind.Data.ContextFactory.CreateDataContext();
 
         var orders = context.Orders
-                    .Where(o => o.CustomerID == CustomerId);
+                    .Where(o => o.CustomerID == CustomerId)
+                    .OrderByDescending(o => o.OrderDate)
+                    .Take(5);
 
         // The join yields one row per order line, so an order with three lines gives three rows
-        // repeating the same item count and total. Take(5) therefore counts those rows, not
-        // distinct orders.
-        var costs = (from o in orders
+        // repeating the same item count and total; Take(5) above counts the orders themselves.
+        var costs = from o in orders
                     join od in context.OrderDetails on o.OrderID equals od.OrderID
                     orderby o.OrderDate descending
                     select new
@@ -93,7 +94,7 @@ public partial class CustomerDetails2 : System.Web.UI.Page
                         ProductId = od.ProductID,
                         o.ShipCity,
                         o.ShipCountry
-                    }).Take(5);
+                    };
 
 
         //  Bind the grid view.

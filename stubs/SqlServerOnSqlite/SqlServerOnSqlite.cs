@@ -64,9 +64,10 @@ namespace SqlServerOnSqlite
 
     public sealed class SqlServerOnSqliteCommand : DbCommand
     {
-        // SELECT TOP (n) ... becomes SELECT ... LIMIT n, when TOP stands at the outermost level.
-        private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*\((\d+)\)(.*)$",
-            RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        // SELECT TOP (n) ... becomes SELECT ... LIMIT n, the LIMIT closing that SELECT's own level: the
+        // end of the text, or the parenthesis that closes its subquery.
+        private static readonly Regex Top = new Regex(@"\bSELECT\s+(?:DISTINCT\s+)?(TOP\s*\((\d+)\))",
+            RegexOptions.IgnoreCase);
         // CONVERT(type, expr) becomes CAST(expr AS type); expr holds no comma or parenthesis.
         private static readonly Regex Convert = new Regex(@"\bCONVERT\s*\(\s*([\w ]+(?:\([\d,\s]+\))?)\s*,\s*([^,()]+?)\s*\)",
             RegexOptions.IgnoreCase);
@@ -124,8 +125,20 @@ namespace SqlServerOnSqlite
         private SqliteCommand Prepared()
         {
             string sql = Convert.Replace(CommandText, "CAST($2 AS $1)");
-            Match top = Top.Match(sql);
-            _inner.CommandText = top.Success ? top.Groups[1].Value + top.Groups[3].Value + " LIMIT " + top.Groups[2].Value : sql;
+            for (Match top = Top.Match(sql); top.Success; top = Top.Match(sql))
+            {
+                int start = top.Groups[1].Index + top.Groups[1].Length, end = start;
+                for (int depth = 0; end < sql.Length; end++)
+                {
+                    depth += sql[end] == '(' ? 1 : sql[end] == ')' ? -1 : 0;
+                    if (depth < 0)
+                    {
+                        break;
+                    }
+                }
+                sql = sql.Substring(0, top.Groups[1].Index) + sql.Substring(start, end - start) + " LIMIT " + top.Groups[2].Value + sql.Substring(end);
+            }
+            _inner.CommandText = sql;
             return _inner;
         }
     }

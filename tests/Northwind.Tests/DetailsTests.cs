@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 public class DetailsTests : IClassFixture<Site>
@@ -10,12 +11,15 @@ public class DetailsTests : IClassFixture<Site>
     }
 
     [Fact]
-    public void Details1ShowsTheCustomerAndTheLatestFiveOrderLines()
+    public void BothDetailsPagesShowTheCustomerAndTheLinesOfItsLatestFiveOrders()
     {
-        Page page = _site.Get("CustomerDetails1.aspx?custid=ALFKI");
-        Assert.Contains("<td>Alfreds Futterkiste</td>", page.Html);
-        Assert.Equal(5, page.Rows("gvOrders"));
-        Assert.Equal(new[] { "10835", "10835", "10702", "10702", "10692" }, page.Matches(@"<tr>\s*<td>(\d+)</td><td>\d+</td>"));
+        foreach (string details in new[] { "CustomerDetails1", "CustomerDetails2" })
+        {
+            Page page = _site.Get(details + ".aspx?custid=ALFKI");
+            Assert.Contains("Alfreds Futterkiste", page.Html);
+            Assert.Equal(9, page.Rows("gvOrders"));
+            Assert.Equal(new[] { "11011", "10952", "10835", "10702", "10692" }, page.Matches(@"<tr>\s*<td>(\d+)</td><td>\d+</td>").Distinct());
+        }
     }
 
     [Fact]
