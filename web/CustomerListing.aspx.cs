@@ -141,7 +141,7 @@ public partial class CustomerListing : BasePage, IViewCustomerListing {
         // page one.
         CurrentPageIndex = 0;
 
-        ((BasePresenter<ListCustomersPresenter, Customer>) Presenter).InitializeView();
+        Presenter.InitializeView();
     }
 
     /// <summary>

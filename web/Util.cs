@@ -25,9 +25,7 @@ public static class Util
     /// </summary>
     public static T MarshalObject<T>(FormView f) where T : new()
     {
-        // With the new() constraint, a value type yields its default value and a reference type
-        // gets a fresh instance from its parameterless constructor.
-        T dto = (default(T) != null) ? default(T) : Activator.CreateInstance<T>();
+        T dto = new T();
         Type dtoType = dto.GetType();
 
         string propName;
