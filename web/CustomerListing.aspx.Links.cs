@@ -13,10 +13,10 @@ using Northwind.Business;
 public partial class CustomerListing : BasePage
 {
     /// <summary>
-    /// Starts false on each request, so the first data row links to page 2, the second to page 1,
-    /// and so on.
+    /// Starts false on each request, so the first data row links to CustomerDetails2, the second to
+    /// CustomerDetails1, and so on.
     /// </summary>
-    private bool flag;
+    private bool linkToDetails1;
 
     /// <summary>
     /// This buttons send the user to the details page to create a new customer instead 
@@ -47,11 +47,11 @@ public partial class CustomerListing : BasePage
             if (hyperlink != null && customer != null)
             {
                 hyperlink.NavigateUrl = string.Format("CustomerDetails{0}.aspx?custid={1}",
-                    flag ? 1 : 2,
+                    linkToDetails1 ? 1 : 2,
                     customer.CustomerID);
                 // Toggled only for rows that got a link, so skipped rows do not break the
                 // alternation.
-                flag = !flag;
+                linkToDetails1 = !linkToDetails1;
             }
         }
     }

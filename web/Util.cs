@@ -110,16 +110,16 @@ public static class Util
         try
         {
             // Loads the assembly that holds the factory implementations.
-            Assembly name = Assembly.Load(Constants.FACTORY_ASSEMBLY);
+            Assembly assembly = Assembly.Load(Constants.FACTORY_ASSEMBLY);
 
-            if (name != null)
+            if (assembly != null)
             {
                 // Accepts either a full type name or one relative to the factory assembly's
                 // namespace, for example "DLinqDAOFactory" is tried as
                 // "Northwind.Data.DLinqDAOFactory".
-                Type t = name.GetType(factoryType);
+                Type t = assembly.GetType(factoryType);
                 if (t == null)
-                    t = name.GetType(String.Format("{0}.{1}", Constants.FACTORY_ASSEMBLY, factoryType));
+                    t = assembly.GetType(String.Format("{0}.{1}", Constants.FACTORY_ASSEMBLY, factoryType));
                 // A type that does not implement IDaoFactory makes this return null rather than
                 // throw. A type that cannot be found fails inside the try block and is rethrown
                 // with the type and assembly names.
