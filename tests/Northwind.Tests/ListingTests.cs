@@ -9,8 +9,6 @@ public class ListingTests : IClassFixture<Site>
         _site = site;
     }
 
-    private Page Click(Page page, string imageButton) => _site.Post(page, imageButton + ".x", "1", imageButton + ".y", "1");
-
     private Page Sort(Page page, string column) => _site.Post(page, "__EVENTTARGET", "grd", "__EVENTARGUMENT", "Sort$" + column);
 
     [Fact]
@@ -25,14 +23,14 @@ public class ListingTests : IClassFixture<Site>
     [Fact]
     public void ArrowsMoveThroughThePages()
     {
-        Page page = Click(_site.Get("CustomerListing.aspx"), "imgN");
+        Page page = _site.Click(_site.Get("CustomerListing.aspx"), "imgN");
         Assert.Equal("2", page.Label("lblPageIndex"));
         Assert.Equal("BLAUS", page.CustomerIds[0]);
-        page = Click(page, "imgL");
+        page = _site.Click(page, "imgL");
         Assert.Equal(new[] { "FISSA", "FRANK" }, page.CustomerIds);
-        page = Click(page, "imgP");
+        page = _site.Click(page, "imgP");
         Assert.Equal("2", page.Label("lblPageIndex"));
-        page = Click(page, "imgF");
+        page = _site.Click(page, "imgF");
         Assert.Equal("1", page.Label("lblPageIndex"));
         Assert.Equal("ALFKI", page.CustomerIds[0]);
     }
@@ -40,10 +38,10 @@ public class ListingTests : IClassFixture<Site>
     [Fact]
     public void PrevOnTheFirstPageAndNextOnTheLastStayPut()
     {
-        Page page = Click(_site.Get("CustomerListing.aspx"), "imgP");
+        Page page = _site.Click(_site.Get("CustomerListing.aspx"), "imgP");
         Assert.Equal("1", page.Label("lblPageIndex"));
         Assert.Equal("ALFKI", page.CustomerIds[0]);
-        page = Click(Click(page, "imgL"), "imgN");
+        page = _site.Click(_site.Click(page, "imgL"), "imgN");
         Assert.Equal("3", page.Label("lblPageIndex"));
         Assert.Equal(new[] { "FISSA", "FRANK" }, page.CustomerIds);
     }
@@ -58,7 +56,7 @@ public class ListingTests : IClassFixture<Site>
             Assert.Equal("0", page.Label("lblTotalPages"));
             foreach (string arrow in new[] { "imgN", "imgL" })
             {
-                Assert.Equal("1", site.Post(page, arrow + ".x", "1", arrow + ".y", "1").Label("lblPageIndex"));
+                Assert.Equal("1", site.Click(page, arrow).Label("lblPageIndex"));
             }
         }
     }
@@ -75,7 +73,7 @@ public class ListingTests : IClassFixture<Site>
     [Fact]
     public void PagingKeepsTheSortOrder()
     {
-        Page page = Click(Sort(Sort(_site.Get("CustomerListing.aspx"), "Country"), "Country"), "imgN");
+        Page page = _site.Click(Sort(Sort(_site.Get("CustomerListing.aspx"), "Country"), "Country"), "imgN");
         Assert.Equal(new[] { "ANTON", "ALFKI", "BLAUS", "FRANK", "BLONP" }, page.CustomerIds);
     }
 

@@ -70,6 +70,11 @@ public sealed class Site : IDisposable
         return Send(page.Path, string.Join("&", form.Select(f => f.Key + "=" + HttpUtility.UrlEncode(f.Value))));
     }
 
+    /// <summary>
+    /// Clicks the image button with this id, as a browser posts the click.
+    /// </summary>
+    public Page Click(Page page, string imageButton) => Post(page, imageButton + ".x", "1", imageButton + ".y", "1");
+
     private Page Send(string path, string body)
     {
         var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + _port + "/" + path);
